@@ -1751,19 +1751,13 @@ public static class ASCII
 
             if (identifierFound)
             {
-                // On entry i is one past the identifier. Stepping back stops just after the
-                // previous separator, at startingIndex, or on a line feed, so the field never
-                // reaches into an earlier line or before the start.
-                while (i > startingIndex && sourceText[i] != '\n' && sourceText[i - 1] != fieldSeparator)
+                // Stepping back starts on the identifier and stops just after the previous
+                // separator or at startingIndex. The search found no line feed in between, so the
+                // field never reaches into an earlier line or before the start.
+                i--;
+                while (i > startingIndex && sourceText[i - 1] != fieldSeparator)
                 {
                     i--;
-                }
-
-                // When stepping back stopped on a line feed, move past it so the field begins on
-                // the identifier's line.
-                if (i > startingIndex && sourceText[i] == '\n')
-                {
-                    i++;
                 }
 
                 int start = i;
@@ -2495,6 +2489,10 @@ public static class ASCII
                 }
             }
         }
+        else
+        {
+            return ToNumber(objectText);
+        }
 
         // The collected text always starts with the "0" put in by the initial value, which adds
         // nothing to the value. For "^x1F" the digits are "01F", and j goes 0, then 0*16+1=1, then
@@ -2769,7 +2767,7 @@ public static class ASCII
 
                 if (n == nth)
                 {
-                    nthText = Substring(csvLine, position + 1, nextPosition - position - 1);
+                    nthText = Substring(csvLine, position, nextPosition - position);
                     // Apostrophes become spaces rather than being removed, and any at the ends are
                     // trimmed off below.
                     nthText = CopyRemoveChar(nthText, '\'');
