@@ -92,7 +92,16 @@ namespace MidaVia
         public bool Transparent
         {
             get { return _transparent; }
-            set { _transparent = value;  }
+            set { _transparent = value; this.Refresh(); }
+        }
+
+        /// <summary>
+        /// Reads as Color.Transparent while Transparent is set, so the parent shows behind the text.
+        /// </summary>
+        public override Color BackColor
+        {
+            get { return _transparent ? Color.Transparent : base.BackColor; }
+            set { base.BackColor = value; }
         }
 
         [Category("Appearance"), Description("The Border width of the control, set to 0 for 'No Inner Border'.")]
@@ -324,7 +333,7 @@ namespace MidaVia
         {
             using (Pen pen = new Pen(penColor, penWidth))
             {
-                g.DrawRectangle(pen, rect.X, rect.Y, rect.Width, rect.Height);
+                g.DrawRectangle(pen, rect.X, rect.Y, rect.Width - 1, rect.Height - 1);
             }
         }
 
