@@ -1,0 +1,40 @@
+namespace MidaVia.Tests;
+
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading.Tasks;
+using Xunit;
+
+public class NativeMethodsTests
+{
+    /// <summary>
+    /// The example sets its ProgressBar's state before the window shows; Mono's stand-in for
+    /// user32's SendMessage prints the call.
+    /// </summary>
+    [Fact]
+    public void ExampleSetsTheStateAskedFor()
+    {
+        string example = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MidaVia.Example.exe");
+        ProcessStartInfo start = new ProcessStartInfo("mono", $"\"{example}\" Hello 90 error")
+        {
+            UseShellExecute = false,
+            RedirectStandardError = true,
+        };
+
+        using (Process process = Process.Start(start))
+        {
+            // Other lines, such as a first start's font cache warnings, may come before it.
+            Task<string> line = Task.Run(() =>
+            {
+                string text;
+                while ((text = process.StandardError.ReadLine()) != null && !text.StartsWith("SendMessage")) { }
+                return text;
+            });
+            bool read = line.Wait(60000);
+            process.Kill();
+            Assert.True(read);
+            Assert.Matches(@"^SendMessage \(\d+, 0x410, 0x2, \(nil\)\)$", line.Result);
+        }
+    }
+}
