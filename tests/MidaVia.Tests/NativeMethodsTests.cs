@@ -13,7 +13,7 @@ public class NativeMethodsTests
     /// user32's SendMessage prints the call.
     /// </summary>
     [Fact]
-    public void ExampleSetsTheStateAskedFor()
+    public async Task ExampleSetsTheStateAskedFor()
     {
         string example = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MidaVia.Example.exe");
         ProcessStartInfo start = new ProcessStartInfo("mono", $"\"{example}\" Hello 90 error")
@@ -31,10 +31,10 @@ public class NativeMethodsTests
                 while ((text = process.StandardError.ReadLine()) != null && !text.StartsWith("SendMessage")) { }
                 return text;
             });
-            bool read = line.Wait(60000);
+            bool read = await Task.WhenAny(line, Task.Delay(60000)) == line;
             process.Kill();
             Assert.True(read);
-            Assert.Matches(@"^SendMessage \(\d+, 0x410, 0x2, \(nil\)\)$", line.Result);
+            Assert.Matches(@"^SendMessage \(\d+, 0x410, 0x2, \(nil\)\)$", await line);
         }
     }
 }
