@@ -24,7 +24,7 @@ public class NativeMethodsTests
 
         using (Process process = Process.Start(start))
         {
-            // Other lines, such as a first start's font cache warnings, may come before it.
+            // Other lines, such as Mono's "Could not set X locale modifiers", may come before it.
             Task<string> line = Task.Run(() =>
             {
                 string text;
