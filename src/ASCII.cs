@@ -54,7 +54,7 @@ public static class ASCII
     public const byte DeviceControl3 = 19;
     public const byte DC4 = 20;
     public const byte DeviceControl4 = 20;
-    public const byte XOFF = 20;
+    public const byte XOFF = 19;
     public const byte NAK = 21;
     public const byte NegativeAck = 21;
     public const byte SYN = 22;
@@ -2475,6 +2475,7 @@ public static class ASCII
         else if ((index = System.Globalization.CultureInfo.CurrentUICulture.CompareInfo.IndexOf(objectText, "^r", System.Globalization.CompareOptions.IgnoreCase)) >= 0)
         {
             radix = 50;
+            substring = "";     // '0' is worth 30 in radix 50
 
             for (i = index + 2; i < objectByte.Length; i++)
             {
@@ -2494,9 +2495,9 @@ public static class ASCII
             return ToNumber(objectText);
         }
 
-        // The collected text always starts with the "0" put in by the initial value, which adds
-        // nothing to the value. For "^x1F" the digits are "01F", and j goes 0, then 0*16+1=1, then
-        // 1*16+15=31.
+        // Except for radix 50, the collected text starts with the "0" put in by the initial value,
+        // which adds nothing to the value. For "^x1F" the digits are "01F", and j goes 0, then
+        // 0*16+1=1, then 1*16+15=31.
         for (i = 0; i < substring.Length; i++)
         {
             switch (radix)
@@ -2522,29 +2523,30 @@ public static class ASCII
                 }
                 break;
             case 50:
+                // Radix 50 is octal: each character is one of 40 (space, A-Z, $, ., %, 0-9).
                 if (substring[i] == ' ')
                 {
-                    j = j * radix + 0;
+                    j = j * 40 + 0;
                 }
                 else if (substring[i] == '$')
                 {
-                    j = j * radix + 25 + 1;
+                    j = j * 40 + 26 + 1;
                 }
                 else if (substring[i] == '.')
                 {
-                    j = j * radix + 25 + 2;
+                    j = j * 40 + 26 + 2;
                 }
                 else if (substring[i] == '%')
                 {
-                    j = j * radix + 25 + 3;
+                    j = j * 40 + 26 + 3;
                 }
                 else if (substring[i] < 'A')
                 {
-                    j = j * radix + (((byte) (substring[i])) - '0');
+                    j = j * 40 + (((byte) (substring[i])) - '0' + 30);
                 }
                 else
                 {
-                    j = j * radix + (((byte) (substring[i])) - (byte) 'A');
+                    j = j * 40 + (((byte) (substring[i])) - (byte) 'A' + 1);
                 }
                 break;
             }

@@ -176,7 +176,7 @@ namespace MidaVia
 
                 brush = new SolidBrush(this.ForeColor);
 
-                e.Graphics.DrawString(Text, Font, brush, 0, 0);
+                e.Graphics.DrawString(Text, Font, brush, new RectangleF(0, 0, this.Parent.Width, textSize.Height));
 
                 // Paint event handlers receive the graphics still translated and rotated.
                 base.OnPaint(e);

@@ -262,6 +262,7 @@ public class ASCIITests
     [InlineData("^D19", 19)]
     [InlineData("0xff", 255)]
     [InlineData("n = ^xA-b", 171)]
+    [InlineData("^rA1", 71)]
     public void RadixMarkers(string text, int expected)
     {
         Assert.Equal(expected, ASCII.ToNumberRadix(text));
