@@ -2474,7 +2474,7 @@ public static class ASCII
         }
         else if ((index = System.Globalization.CultureInfo.CurrentUICulture.CompareInfo.IndexOf(objectText, "^r", System.Globalization.CompareOptions.IgnoreCase)) >= 0)
         {
-            radix = 50;
+            radix = 40;         // radix 50 is octal: 40 characters (space, A-Z, $, ., %, 0-9)
             substring = "";     // '0' is worth 30 in radix 50
 
             for (i = index + 2; i < objectByte.Length; i++)
@@ -2522,31 +2522,30 @@ public static class ASCII
                     j = j * radix + (((byte)(substring[i])) - '0');
                 }
                 break;
-            case 50:
-                // Radix 50 is octal: each character is one of 40 (space, A-Z, $, ., %, 0-9).
+            case 40:
                 if (substring[i] == ' ')
                 {
-                    j = j * 40 + 0;
+                    j = j * radix + 0;
                 }
                 else if (substring[i] == '$')
                 {
-                    j = j * 40 + 26 + 1;
+                    j = j * radix + 26 + 1;
                 }
                 else if (substring[i] == '.')
                 {
-                    j = j * 40 + 26 + 2;
+                    j = j * radix + 26 + 2;
                 }
                 else if (substring[i] == '%')
                 {
-                    j = j * 40 + 26 + 3;
+                    j = j * radix + 26 + 3;
                 }
                 else if (substring[i] < 'A')
                 {
-                    j = j * 40 + (((byte) (substring[i])) - '0' + 30);
+                    j = j * radix + (((byte) (substring[i])) - '0' + 30);
                 }
                 else
                 {
-                    j = j * 40 + (((byte) (substring[i])) - (byte) 'A' + 1);
+                    j = j * radix + (((byte) (substring[i])) - (byte) 'A' + 1);
                 }
                 break;
             }
