@@ -30,8 +30,6 @@ namespace MidaVia
             out TDst destination)
             where TSrc : IEquatable<TSrc>
         {
-            int SourceListLength = sourceList.Length;
-            int SourceArrayLength = destinationList.Length;
             // Count is the index of the default entry, so the last key in sourceList is never
             // compared; for example, with 4 keys only indices 0 to 2 are checked and index 3 is
             // the default.
@@ -61,8 +59,6 @@ namespace MidaVia
             Subroutine[] destinationList)
             where TSrc : IEquatable<TSrc>
         {
-            int SourceListLength = sourceList.Length;
-            int DestinationListLength = destinationList.Length;
             int Count = sourceList.GetLength(0) - 1;
 
             int i;
@@ -89,8 +85,6 @@ namespace MidaVia
             object args)
             where TSrc : IEquatable<TSrc>
         {
-            int SourceListLength = sourceList.Length;
-            int DestinationListLength = destinationList.Length;
             int Count = sourceList.GetLength(0) - 1;
 
             int i;
@@ -116,8 +110,6 @@ namespace MidaVia
             EventArgs e)
             where TSrc : IEquatable<TSrc>
         {
-            int SourceListLength = sourceList.Length;
-            int DestinationListLength = destinationList.Length;
             int Count = sourceList.GetLength(0) - 1;
 
             int i;
