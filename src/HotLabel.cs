@@ -112,7 +112,7 @@ namespace MidaVia
         }
 
         #endregion
-        #region Protected Methodss
+        #region Protected Methods
 
         protected override void Dispose(bool disposing)
         {
@@ -140,16 +140,16 @@ namespace MidaVia
 
                 // Text wraps at the parent's width, so painting needs a parent control.
                 SizeF textSize = e.Graphics.MeasureString(this.Text, this.Font, this.Parent.Width);
-                // The Point fields hold the horizontal extent in X and the vertical extent in Y,
-                // whatever the local names say. For a 100x20 text at 90°, rotatedHeight is (20, 0)
-                // and rotatedWidth is (0, 100), giving a 20x100 box.
-                int height = System.Math.Abs((int)System.Math.Ceiling(textSize.Height * System.Math.Sin(_radians)));
-                int width = System.Math.Abs((int)System.Math.Ceiling(textSize.Height * System.Math.Cos(_radians)));
-                System.Drawing.Point rotatedHeight = new System.Drawing.Point(height, width);
+                // The Point fields hold the horizontal extent in X and the vertical extent in Y.
+                // For a 100x20 text at 90°, rotatedHeight is (20, 0) and rotatedWidth is (0, 100),
+                // giving a 20x100 box.
+                int horizontalExtent = System.Math.Abs((int)System.Math.Ceiling(textSize.Height * System.Math.Sin(_radians)));
+                int verticalExtent = System.Math.Abs((int)System.Math.Ceiling(textSize.Height * System.Math.Cos(_radians)));
+                System.Drawing.Point rotatedHeight = new System.Drawing.Point(horizontalExtent, verticalExtent);
 
-                height = System.Math.Abs((int)System.Math.Ceiling(textSize.Width * System.Math.Cos(_radians)));
-                width = System.Math.Abs((int)System.Math.Ceiling(textSize.Width * System.Math.Sin(_radians)));
-                System.Drawing.Point rotatedWidth = new System.Drawing.Point(height, width);
+                horizontalExtent = System.Math.Abs((int)System.Math.Ceiling(textSize.Width * System.Math.Cos(_radians)));
+                verticalExtent = System.Math.Abs((int)System.Math.Ceiling(textSize.Width * System.Math.Sin(_radians)));
+                System.Drawing.Point rotatedWidth = new System.Drawing.Point(horizontalExtent, verticalExtent);
 
                 // Each term is rounded up separately, so the box can be up to 2 px larger than the
                 // exact rotated extent.
@@ -180,10 +180,6 @@ namespace MidaVia
 
                 // Paint event handlers receive the graphics still translated and rotated.
                 base.OnPaint(e);
-            }
-            catch
-            {
-                throw;
             }
             finally
             {
@@ -259,7 +255,7 @@ namespace MidaVia
                 } break;
                 case ContentAlignment.TopRight:
                 {
-                    offset.X = (int)(this.Width - textBoundingBox.Width);
+                    offset.X = this.Width - textBoundingBox.Width;
                 } break;
                 case ContentAlignment.MiddleLeft:
                 {
@@ -272,22 +268,22 @@ namespace MidaVia
                 } break;
                 case ContentAlignment.MiddleRight:
                 {
-                    offset.X = (int)(this.Width - textBoundingBox.Width);
+                    offset.X = this.Width - textBoundingBox.Width;
                     offset.Y = (int)(0.5 * this.Height - 0.5 * textBoundingBox.Height);
                 } break;
                 case ContentAlignment.BottomLeft:
                 {
-                    offset.Y = (int)(this.Height - textBoundingBox.Height);
+                    offset.Y = this.Height - textBoundingBox.Height;
                 } break;
                     case ContentAlignment.BottomCenter:
                 {
                     offset.X = (int)(0.5 * this.Width - 0.5 * textBoundingBox.Width);
-                    offset.Y = (int)(this.Height - textBoundingBox.Height);
+                    offset.Y = this.Height - textBoundingBox.Height;
                 } break;
                 case ContentAlignment.BottomRight:
                 {
-                    offset.X = (int)(this.Width - textBoundingBox.Width);
-                    offset.Y = (int)(this.Height - textBoundingBox.Height);
+                    offset.X = this.Width - textBoundingBox.Width;
+                    offset.Y = this.Height - textBoundingBox.Height;
                 } break;
             }
 
