@@ -263,7 +263,7 @@ public static class ASCII
 
         char objectCharacter = objectText[characterIndex];
 
-        if ((objectCharacter >= (char) ('0')) && (objectCharacter <= (char) ('9')) || objectCharacter == '+' || 
+        if ((objectCharacter >= '0') && (objectCharacter <= '9') || objectCharacter == '+' || 
             objectCharacter == '-' || objectCharacter == '.')
         {
             return true;    // string is not empty and character is numeric or +, -, .
@@ -989,7 +989,7 @@ public static class ASCII
         {
             // Lower-case ASCII letters sit 32 above their upper-case forms, so 'a' (97) becomes
             // 'A' (65).
-            upperCharacter = (char) (((byte) objectText[characterIndex]) - (byte) 32);
+            upperCharacter = (char) (objectText[characterIndex] - 32);
 
             return true;
         }
@@ -1004,10 +1004,10 @@ public static class ASCII
     {
         if (IsAlphaLower(objectByte))
         {
-            return (char)(((byte)objectByte) - (byte)32);
+            return (char)(objectByte - 32);
         }
 
-        return (char)objectByte;  // might have been upper or might not be alpha.
+        return objectByte;  // might have been upper or might not be alpha.
     }
     public static bool ToLower(string objectText, int characterIndex, out char lowerCharacter)
     {
@@ -1022,7 +1022,7 @@ public static class ASCII
         {
             // Setting bit 0x20 turns 'A' (65) into 'a' (97). This is used only after the range
             // check.
-            lowerCharacter = (char) (((byte) objectText[characterIndex]) | (byte) 0x20);
+            lowerCharacter = (char) (objectText[characterIndex] | 0x20);
 
             return true;
         }
@@ -1037,10 +1037,10 @@ public static class ASCII
     {
         if (IsAlphaUpper(objectByte))
         {
-            return (char)(((byte)objectByte) | (byte)0x20);
+            return (char)(objectByte | 0x20);
         }
 
-        return (char)objectByte;  // might have been lower or might not be alpha.
+        return objectByte;  // might have been lower or might not be alpha.
     }
     #endregion
 
@@ -1156,7 +1156,6 @@ public static class ASCII
         }
 
         i = leadingPosition;
-        int l = 0;
 
         while (i < trailingPosition)
         {
@@ -1164,13 +1163,8 @@ public static class ASCII
             {
                 trimmedText += objectText[i].ToString();    // build it back up one character at a time
             }
-            else
-            {
-                l--;
-            }
 
             i++;
-            l++;
         }
 
         return trimmedText;
@@ -1217,7 +1211,6 @@ public static class ASCII
         }
 
         i = leadingPosition;
-        int l = 0;
 
         while (i < trailingPosition)
         {
@@ -1233,14 +1226,9 @@ public static class ASCII
                 {
                     trimmedText = trimmedText + " ";
                 }
-                else
-                {
-                    l--;
-                }
             }
 
             i++;
-            l++;
         }
 
         return trimmedText;
@@ -2230,7 +2218,7 @@ public static class ASCII
             substring = "-" + substring;
         }
 
-        return (long) System.Convert.ToInt64(substring, System.Globalization.CultureInfo.InvariantCulture);
+        return System.Convert.ToInt64(substring, System.Globalization.CultureInfo.InvariantCulture);
     }
     public static bool ToLong(string objectText, out long value)
     {
@@ -2505,21 +2493,21 @@ public static class ASCII
             case 2:
             case 8:
             case 10:
-                j = j * radix + (((byte)(substring[i])) - '0');
+                j = j * radix + (substring[i] - '0');
 
                 break;
             case 16:
                 if (substring[i] >= 'a')
                 {
-                    j = j * radix + (((byte)(substring[i])) - (byte)'a' + 10);
+                    j = j * radix + (substring[i] - 'a' + 10);
                 }
                 else if (substring[i] >= 'A')
                 {
-                    j = j * radix + (((byte)(substring[i])) - (byte)'A' + 10);
+                    j = j * radix + (substring[i] - 'A' + 10);
                 }
                 else if (substring[i] >= '0')
                 {
-                    j = j * radix + (((byte)(substring[i])) - '0');
+                    j = j * radix + (substring[i] - '0');
                 }
                 break;
             case 40:
@@ -2541,11 +2529,11 @@ public static class ASCII
                 }
                 else if (substring[i] < 'A')
                 {
-                    j = j * radix + (((byte) (substring[i])) - '0' + 30);
+                    j = j * radix + (substring[i] - '0' + 30);
                 }
                 else
                 {
-                    j = j * radix + (((byte) (substring[i])) - (byte) 'A' + 1);
+                    j = j * radix + (substring[i] - 'A' + 1);
                 }
                 break;
             }
