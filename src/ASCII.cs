@@ -1581,7 +1581,7 @@ public static class ASCII
 
         System.Text.StringBuilder paddedText = new System.Text.StringBuilder();
 
-        for (i = n = 0; i < objectText.Length && n < objectText.Length;)
+        for (i = n = 0; n < objectText.Length;)
         {
             if (Compare(oldSubstring, objectText, n))
             {

@@ -102,6 +102,7 @@ public class ASCIITests
         Assert.Equal("a b", ASCII.CopyRemoveChar("a'b", '\''));
         Assert.Equal("a-b", ASCII.CopySwapChar("a.b", '.', '-'));
         Assert.Equal("xyxyc", ASCII.CopySwapSubstring("ababc", "ab", "xy"));
+        Assert.Equal("a tiger sat", ASCII.CopySwapSubstring("a cat sat", "cat", "tiger"));
         Assert.Equal("badce", ASCII.CopyByteSwap("abcde"));
         Assert.Equal("ab", ASCII.RemoveNulls("a\0b\0"));
     }
