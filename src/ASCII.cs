@@ -1571,7 +1571,6 @@ public static class ASCII
     /// </summary>
     public static string CopySwapSubstring(string objectText, string oldSubstring, string newSubstring)
     {
-        int i;
         int n;
 
         if (objectText == null)
@@ -1581,22 +1580,19 @@ public static class ASCII
 
         System.Text.StringBuilder paddedText = new System.Text.StringBuilder();
 
-        for (i = n = 0; n < objectText.Length;)
+        for (n = 0; n < objectText.Length;)
         {
             if (Compare(oldSubstring, objectText, n))
             {
                 paddedText.Append(newSubstring);
 
                 n = n + oldSubstring.Length;
-                i = i + newSubstring.Length;
 
                 continue;
             }
             else
             {
                 paddedText.Append(objectText[n++]);
-
-                i++;
             }
         }
 
